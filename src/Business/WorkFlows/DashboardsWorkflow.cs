@@ -8,7 +8,6 @@ using System.Web;
 using DraririxKernel.Date;
 using DraririxKernel.Extensions;
 using DraririxSale.MeasuresService.WebService.Client;
-using DraririxSale.MeasuresService.WebService.Client.Contracts;
 using Now.Entities;
 
 #endregion

@@ -4,18 +4,18 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Web;
-using ApacKernel;
-using ApacKernel.Date;
-using ApacKernel.Dataspace;
-using ApacKernel.Extensions;
-using ApacKernel.Globalization;
-using ApacKernel.Web;
-using ApacSale.MeasuresService.Contracts;
-using ApacSale.MeasuresService.Contracts.Filters;
-using ApacSale.MeasuresService.WebService.Client;
+using DraririxKernel;
+using DraririxKernel.Date;
+using DraririxKernel.Dataspace;
+using DraririxKernel.Extensions;
+using DraririxKernel.Globalization;
+using DraririxKernel.Web;
+using DraririxSale.MeasuresService.Contracts;
+using DraririxSale.MeasuresService.Contracts.Filters;
+using DraririxSale.MeasuresService.WebService.Client;
 using Now.Entities;
 using Now.Entities.Measure;
-using ApacSale.DataCollector.Extensions;
+using DraririxSale.DataCollector.Extensions;
 
 namespace Now.Business.WorkFlows
 {
@@ -36,7 +36,7 @@ namespace Now.Business.WorkFlows
 
         private static MeasureServiceWorkflow GetInstance()
         {
-            var measuresServiceClient = new MeasuresServiceClient(NowWebConfig.MeasureApiUrl(ApacConfig.AppSettings));
+            var measuresServiceClient = new MeasuresServiceClient(NowWebConfig.MeasureApiUrl(DraririxConfig.AppSettings));
             return new MeasureServiceWorkflow(measuresServiceClient);
         }
 

@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds, starts the site with its database and stand-ins, runs every test, stops the site.
+set -eu
+cd "$(dirname "$0")/.."
+bash scripts/start.sh start
+trap 'bash scripts/start.sh stop' EXIT
+dotnet test tests/Now.Tests
