@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Reflection;
 
 namespace Now.Tests
 {
@@ -15,8 +16,8 @@ namespace Now.Tests
             lock (Lock)
             {
                 if (_initialized) return;
-                ConfigurationManager.RefreshSection("appSettings");
-                ConfigurationManager.RefreshSection("connectionStrings");
+                Reload("appSettings");
+                Reload("connectionStrings");
                 _initialized = true;
             }
         }
@@ -29,7 +30,7 @@ namespace Now.Tests
                 config.AppSettings.Settings.Remove(key);
                 config.AppSettings.Settings.Add(key, value);
                 config.Save();
-                ConfigurationManager.RefreshSection("appSettings");
+                Reload("appSettings");
                 _initialized = true;
             }
         }
@@ -42,9 +43,22 @@ namespace Now.Tests
                 config.ConnectionStrings.ConnectionStrings.Remove(name);
                 config.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings(name, value));
                 config.Save();
-                ConfigurationManager.RefreshSection("connectionStrings");
+                Reload("connectionStrings");
                 _initialized = true;
             }
+        }
+
+        /// <summary>
+        /// Mono's RefreshSection does nothing, so a fresh client configuration system is put in and the
+        /// next read opens the saved file again. Mono's first HttpUtility or HttpContext use swaps in
+        /// System.Web's system, which reads no appSettings from this file: that swap is made first.
+        /// </summary>
+        private static void Reload(string section)
+        {
+            System.Web.HttpUtility.UrlEncode(" ");
+            ConfigurationManager.RefreshSection(section);
+            var client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
+            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, System.Activator.CreateInstance(client, true));
         }
     }
 }

@@ -463,7 +463,6 @@ namespace Now.Business.WarehouseService {
         public System.Guid orderID;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.shop.example/", Order=1)]
-        [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
         public ItemToRefund[] itemsToRefund;
     }
 

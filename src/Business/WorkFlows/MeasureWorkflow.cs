@@ -6,7 +6,6 @@ using System.Linq;
 using System.Web;
 using DraririxKernel;
 using DraririxKernel.Extensions;
-using DraririxKernel.FUI;
 using DraririxKernel.Globalization;
 using DraririxKernel.Web;
 using Now.Business.Clients;
@@ -365,9 +364,9 @@ namespace Now.Business.WorkFlows
                     }
                     break;
                 case MeasureSummaryPeriods.Month:
-                    // The fiscal year is taken to start on 1 July: from August on it starts this
+                    // The fiscal year is taken to start on 1 July: from July on it starts this
                     // July, otherwise the previous July. Column 0 is July and column 11 is June.
-                    var antInitMonthDate = currentDate.Month > 7
+                    var antInitMonthDate = currentDate.Month >= 7
                         ? new DateTime(currentDate.Year, 7, 1)
                         : new DateTime(currentDate.Year - 1, 7, 1);
                     for (var index = 0; index < array.Length; index++)

@@ -64,7 +64,7 @@ namespace Now.Business.WorkFlows
                                     {
                                         "Revenue", "Cogs", "MarginPercentage", "ItemsRevenue", "ItemsCogs",
                                         "ItemsMarginPercentage", "DeliveryRevenue", "DeliveryCogs",
-                                        "DeliveryMarginPercentage", "Invoices"
+                                        "DeliveryMarginPercentage", "Invoices", "TotalProductsQty"
                                     };
 
             // Any service or conversion error is swallowed and whatever was assigned so far is

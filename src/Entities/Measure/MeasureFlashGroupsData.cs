@@ -36,7 +36,7 @@ namespace Now.Entities.Measure
         public IEnumerable<MeasureDescription> Filters { get; set; }
 
         /// <summary>
-        /// None builds the group data from Filters; every other grouping passes a fixed display
+        /// None and All build the group data from Filters; every other grouping passes a fixed display
         /// name, so new grouping values need a case here or they throw.
         /// </summary>
         public MeasureFlashGroupData GroupBy(MeasureSummaryGrouppingTypes groupping, int week, int year)
@@ -59,9 +59,11 @@ namespace Now.Entities.Measure
                 case MeasureSummaryGrouppingTypes.StockLocation:
                     groupName = "Stock Locations";
                     break;
+                case MeasureSummaryGrouppingTypes.StockType:
                 case MeasureSummaryGrouppingTypes.StockLocationType:
                     groupName = "Stock Types";
                     break;
+                case MeasureSummaryGrouppingTypes.All:
                 case MeasureSummaryGrouppingTypes.None:
                     return new MeasureFlashGroupData(Filters, week, year, this);
                 default:

@@ -1,10 +1,11 @@
 // Stand-in for the maker's measures web-service client: only the members this project calls.
 namespace DraririxSale.MeasuresService.Contracts
 {
+    /// <summary>A measure, or the budget of one (its Value being a budget prefix plus the measure's Value).</summary>
     public enum Kind
     {
         Measure,
-        Dimension
+        Budget
     }
 
     public enum MeasurePeriod
