@@ -1,8 +1,5 @@
 using System;
-using System.Configuration;
 using System.IO;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Hosting;
 
@@ -23,10 +20,7 @@ namespace Now.Tests
         /// </summary>
         static TestHttpContext()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(HttpRuntime).TypeHandle);
-            var client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
-            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Activator.CreateInstance(client, true));
+            TestSettings.Reload();
         }
 
         private TestHttpContext() : base("/", SitePath, "default.aspx", string.Empty, new StringWriter())

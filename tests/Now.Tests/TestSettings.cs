@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Now.Tests
 {
@@ -16,8 +17,7 @@ namespace Now.Tests
             lock (Lock)
             {
                 if (_initialized) return;
-                Reload("appSettings");
-                Reload("connectionStrings");
+                Reload();
                 _initialized = true;
             }
         }
@@ -30,20 +30,7 @@ namespace Now.Tests
                 config.AppSettings.Settings.Remove(key);
                 config.AppSettings.Settings.Add(key, value);
                 config.Save();
-                Reload("appSettings");
-                _initialized = true;
-            }
-        }
-
-        public static void SetConnectionString(string name, string value)
-        {
-            lock (Lock)
-            {
-                var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                config.ConnectionStrings.ConnectionStrings.Remove(name);
-                config.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings(name, value));
-                config.Save();
-                Reload("connectionStrings");
+                Reload();
                 _initialized = true;
             }
         }
@@ -53,10 +40,10 @@ namespace Now.Tests
         /// next read opens the saved file again. Mono's first HttpUtility or HttpContext use swaps in
         /// System.Web's system, which reads no appSettings from this file: that swap is made first.
         /// </summary>
-        private static void Reload(string section)
+        internal static void Reload()
         {
+            RuntimeHelpers.RunClassConstructor(typeof(System.Web.HttpRuntime).TypeHandle);
             System.Web.HttpUtility.UrlEncode(" ");
-            ConfigurationManager.RefreshSection(section);
             var client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
             typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, System.Activator.CreateInstance(client, true));
         }
