@@ -59,7 +59,9 @@ namespace Now.Web
                 case "revenue/now":
                     return RevenueWorkflow.Instance.GetRevenues();
                 case "revenue/historical":
-                    return RevenueWorkflow.Instance.GetHistorical(Period.GetPeriod(Parse<PeriodTypes>(q["period"]), false));
+                    return RevenueWorkflow.Instance.GetHistorical(q["from"] == null
+                        ? Period.GetPeriod(Parse<PeriodTypes>(q["period"]), false)
+                        : new Period { From = ParseDate(q["from"]), To = ParseDate(q["to"]), PeriodType = Parse<PeriodTypes>(q["period"]) });
                 case "revenue/series":
                     return RevenueWorkflow.Instance.GetRevenueSeries(q["country"]);
                 case "revenue/sectors":

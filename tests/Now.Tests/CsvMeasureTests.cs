@@ -47,10 +47,10 @@ namespace Now.Tests
             return date.ToString("yyyy-MM-dd") + "," + labels + "," + sales + "," + margin + "\n";
         }
 
-        private void Load(string budget, string actual)
+        private void Load(string budget, string actual, string header = Header)
         {
-            File.WriteAllText(Path.Combine(_folder, "budget.csv"), Header + budget);
-            File.WriteAllText(Path.Combine(_folder, "actual.csv"), Header + actual);
+            File.WriteAllText(Path.Combine(_folder, "budget.csv"), header + budget);
+            File.WriteAllText(Path.Combine(_folder, "actual.csv"), header + actual);
             MeasureWorkflow.Instance.LoadBudgetFile(Path.Combine(_folder, "budget.csv"));
             MeasureWorkflow.Instance.LoadActualFile(Path.Combine(_folder, "actual.csv"));
         }
@@ -150,6 +150,23 @@ namespace Now.Tests
             Assert.Equal(new[] { "Sales" }, flash[0].Labels);
             Assert.Equal(new[] { "North", "South" }, flash[1].Labels);
             Assert.Equal(new object[] { 107m, 90m, 17m, 18.89m, 33.75m }, flash[1].Nodes[1].Data[0]);
+        }
+
+        [Fact]
+        public void PercentageMeasure_IsTheMeanOfTheRowsInThePeriod_ZeroWithoutRows()
+        {
+            const string north = "North,Acme,Tools,Active,Team A,Ann", south = "South,Globex,Parts,Active,Team B,Bob";
+            Load(Row(Day, north, 0, 20), Row(Day, north, 0, 20) + Row(Day, south, 0, 30) + Row(Day.AddDays(-1), north, 0, 20)
+                + Row(Day.AddDays(-1), south, 0, 30), Header.Replace("MarginDollars", "MarginPercent"));
+
+            var margin = Summary(MeasureSummaryPeriods.Month, "YearToDate|MarginPercent", Day)[0].Nodes.Single();
+            Assert.Equal(Values(Day.Month - 7, 25m), margin.Data);
+            var budget = Child(margin, MeasureLabels.Budget);
+            Assert.Equal(Values(Day.Month - 7, 20m), budget.Data);
+            Assert.Equal(Values(Day.Month - 7, 25m), Child(budget, MeasureLabels.DiffPercentage).Data);
+            var flash = (List<MeasureFlashData>)MeasureWorkflow.Instance.GetFlash(Day.Year, Day.GetWeekOfYear(), "YearToDate|MarginPercent", new MeasureObjectFilter());
+            Assert.Equal(new object[] { 25m, 20m, 5m, 25m, 0m }, flash[0].Nodes[0].Data[0]);
+            Assert.Equal(new object[] { 30m, 0m, 30m, 0m, 0m }, flash[1].Nodes[0].Data[1]);
         }
 
         [Fact]

@@ -54,8 +54,8 @@ namespace Now.Tests
                 },
                 Facts = new object[]
                 {
-                    new { Time = At(Today.AddHours(1)), COM = "AU", PID = Linen, PNAME = "Linen", Revenue = 400, Cogs = 150, ItemsRevenue = 350, Invoices = 1, TotalProductsQty = 4 },
-                    new { Time = At(Today.AddHours(5)), COM = "AU", PID = Linen, PNAME = "Linen week", Revenue = 100, Cogs = 50, ItemsRevenue = 90, Invoices = 1, TotalProductsQty = 3 },
+                    new { Time = At(Today.AddHours(1)), COM = "AU", PID = Linen, PNAME = "Linen", Revenue = 400, Cogs = 150, ItemsRevenue = 350, ItemsCogs = 140, MarginPercentage = 62.5, Invoices = 1, TotalProductsQty = 4 },
+                    new { Time = At(Today.AddHours(5)), COM = "AU", PID = Linen, PNAME = "Linen week", Revenue = 100, Cogs = 50, ItemsRevenue = 90, ItemsCogs = 30, MarginPercentage = 50, Invoices = 1, TotalProductsQty = 3 },
                     new { Time = At(Today.AddHours(12)), COM = "NZ", PID = Kitchen, PNAME = "Kitchen", Revenue = 500, Cogs = 260, ItemsRevenue = 420, Invoices = 1, TotalProductsQty = 2 },
                     new { Time = At(Today.AddHours(-12)), COM = "AU", Revenue = 80, Invoices = 0, TotalProductsQty = 1 },
                     Fact(Monday.AddDays(1), "AU", "OC", "AU", "Owned", 1, "AU", 120, 3, 150),
@@ -142,6 +142,16 @@ namespace Now.Tests
             Assert.Equal(0L, yesterday.Statistics.OrdersCount);
             Assert.Equal(1L, yesterday.Statistics.ItemsCount);
             Assert.Equal(0m, yesterday.Statistics.AvgOrder);
+        }
+
+        [Fact]
+        public void NowMarginPercentages_AreTakenFromTheGroupsSums_ZeroWithoutRevenue()
+        {
+            var sites = DashboardsWorkflow.Instance.GetNowSitesSummaries(PeriodTypes.Day).Countries;
+            var sales = ((IEnumerable<SaleOverall>)DashboardsWorkflow.Instance.GetNowSalesSummaries(PeriodTypes.Day)).ToList();
+
+            Assert.Equal(new[] { (60m, 61.36m, 0m), (48m, 100m, 0m) }, sites.Select(c => (c.RevenueGM, c.ItemsGM, c.DeliveryGM)));
+            Assert.Equal(new[] { (60m, 61.36m), (48m, 100m) }, sales.Select(s => (s.RevenueGM, s.ItemsGM)));
         }
 
         [Fact]

@@ -93,6 +93,19 @@ namespace Now.Tests
         }
 
         [Fact]
+        public void HistoricalRangeGivesOnlyThatRangesInvoices()
+        {
+            Execute("INSERT INTO invoices (invoice_time, country, origin, sale, items, revenue) VALUES (@t, 'NZ', 0, @sale, 1, 99.00)",
+                new NpgsqlParameter("t", DateTime.Now), new NpgsqlParameter("sale", Sale));
+
+            var range = _site.GetJson("api/revenue/historical?period=Range&from=" + Start.ToString("yyyy-MM-dd") + "&to=" + Start.AddDays(1).ToString("yyyy-MM-dd"));
+
+            Assert.Equal(35.50m, (decimal)range["Now"]["PerDay"]);
+            Assert.Equal(new[] { ("AU", 35.50m) }, range["Countries"].Select(c => ((string)c["Country"], (decimal)c["Revenue"])));
+            Assert.Equal(new[] { (Sale, 35.50m) }, range["Sales"].Select(c => ((string)c["Sale"], (decimal)c["Revenue"])));
+        }
+
+        [Fact]
         public void LeftMenuMatchesTheViewIgnoringCaseAndGivesNullForAnEmptyName()
         {
             var menu = _site.GetJson("api/menu/left?view=Revenue/Overview");

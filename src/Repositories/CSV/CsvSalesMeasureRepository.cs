@@ -16,7 +16,8 @@ namespace Now.Repositories.CSV
     /// Sales measures from a budget and an actual CSV file of one shape: a Date column (yyyy-MM-dd),
     /// one column per grouping, named as MeasureSummaryGrouppingTypes (Regions, Accounts, ProductLines,
     /// WHAStatus, Teams, TeamsReps), and one column per MeasureDataFilters measure. A figure is the sum
-    /// of its column over the rows dated in its period; a missing measure column counts as 0.
+    /// of its column over the rows dated in its period (the mean for a percentage or an average); a
+    /// missing measure column counts as 0.
     /// </summary>
     public class CsvSalesMeasureRepository : IMeasureRepository
     {
@@ -185,20 +186,27 @@ namespace Now.Repositories.CSV
         private static MeasureTreeNode BuildRow(MeasureTreeNode node, MeasureDataSource source, MeasureDataFilters measure,
             Func<Dictionary<string, object>, bool> where)
         {
-            var actual = Sum(source.Actual.Where(where), measure, source.Periods);
+            var actual = Aggregate(source.Actual.Where(where), measure, source.Periods);
             node.Data = actual;
-            node.Nodes.Add(Compare(MeasureLabels.Budget, actual, Sum(source.Budget.Where(where), measure, source.Periods)));
-            node.Nodes.Add(Compare(MeasureLabels.LastYear, actual, Sum(source.Actual.Where(where), measure, source.LastYearPeriods)));
+            node.Nodes.Add(Compare(MeasureLabels.Budget, actual, Aggregate(source.Budget.Where(where), measure, source.Periods)));
+            node.Nodes.Add(Compare(MeasureLabels.LastYear, actual, Aggregate(source.Actual.Where(where), measure, source.LastYearPeriods)));
             return node;
         }
 
-        private static object[] Sum(IEnumerable<Dictionary<string, object>> rows, MeasureDataFilters measure, Period[] periods)
+        /// <summary>
+        /// The measure's figure per period: the sum of the rows dated in it, or for a percentage or an
+        /// average (display name holding "%" or "Avg") their mean, 0 without rows.
+        /// </summary>
+        private static object[] Aggregate(IEnumerable<Dictionary<string, object>> rows, MeasureDataFilters measure, Period[] periods)
         {
             var column = measure.ToString();
+            var name = measure.GetDisplayName();
+            var mean = name.Contains("%") || name.Contains("Avg");
             var dated = rows.Where(row => row.ContainsKey(column)).ToList();
-            return periods.Select(p => (object)dated
+            return periods.Select(p => dated
                 .Where(row => (DateTime)row["Date"] >= p.StrictFrom && (DateTime)row["Date"] < p.StrictTo)
-                .Sum(row => (decimal)row[column])).ToArray();
+                .Select(row => (decimal)row[column]).ToList())
+                .Select(values => (object)(mean ? (values.Count == 0 ? 0m : values.Average()) : values.Sum())).ToArray();
         }
 
         private static MeasureTreeNode Compare(string name, object[] actual, object[] values)

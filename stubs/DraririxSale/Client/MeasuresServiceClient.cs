@@ -38,7 +38,8 @@ namespace DraririxSale.MeasuresService.WebService.Client
         /// One list per dimension set: the facts in [from, to) matching every coordinate, grouped by
         /// period bucket (day, week from Monday, month in the data's time zone; StartTime is its start
         /// in UTC) and by the set's dimensions, with each measure summed. A dimension such as
-        /// LAST(PNAME) is not grouped by but gives the group's last value under "Last(Pname)".
+        /// LAST(PNAME) is not grouped by but gives the group's last value under "Last(Pname)". A
+        /// measure named [Items|Delivery]MarginPercentage is computed from the group's sums instead.
         /// </summary>
         public List<List<DataPoint>> GetSeries(MeasurePeriod period, DateTime from, DateTime to, string[] measures, string[][] dimensions, Coordinate[] coordinates)
         {
@@ -68,12 +69,25 @@ namespace DraririxSale.MeasuresService.WebService.Client
                         foreach (var m in aggregates)
                             point.Set(TitleCase(m.Groups[1].Value) + "(" + TitleCase(m.Groups[2].Value) + ")", Value(g.Last().Values, m.Groups[2].Value));
                         foreach (var measure in measures)
-                            point.Set(measure, g.Sum(f => Convert.ToDecimal(Value(f.Values, measure) ?? 0m, CultureInfo.InvariantCulture)));
+                            point.Set(measure, Aggregate(g.Select(f => f.Values).ToList(), measure));
                         return point;
                     })
                     .ToList());
             }
             return result;
+        }
+
+        /// <summary>
+        /// The sum of the measure over the facts; for X = "", "Items" or "Delivery", XMarginPercentage is
+        /// (sum of XRevenue - sum of XCogs) / sum of XRevenue * 100, and 0 when that revenue is 0.
+        /// </summary>
+        private static decimal Aggregate(List<Dictionary<string, object>> facts, string measure)
+        {
+            Func<string, decimal> sum = name => facts.Sum(f => Convert.ToDecimal(Value(f, name) ?? 0m, CultureInfo.InvariantCulture));
+            var margin = Regex.Match(measure, "^(|Items|Delivery)MarginPercentage$", RegexOptions.IgnoreCase);
+            if (!margin.Success) return sum(measure);
+            var revenue = sum(margin.Groups[1].Value + "Revenue");
+            return revenue == 0 ? 0m : (revenue - sum(margin.Groups[1].Value + "Cogs")) / revenue * 100;
         }
 
         private static DateTime BucketStart(MeasurePeriod period, DateTime utc, TimeZoneInfo zone)
