@@ -205,8 +205,8 @@ namespace Now.Repositories.CSV
             var dated = rows.Where(row => row.ContainsKey(column)).ToList();
             return periods.Select(p => dated
                 .Where(row => (DateTime)row["Date"] >= p.StrictFrom && (DateTime)row["Date"] < p.StrictTo)
-                .Select(row => (decimal)row[column]).ToList())
-                .Select(values => (object)(mean ? (values.Count == 0 ? 0m : values.Average()) : values.Sum())).ToArray();
+                .Select(row => (decimal)row[column]))
+                .Select(values => (object)(mean ? values.DefaultIfEmpty().Average() : values.Sum())).ToArray();
         }
 
         private static MeasureTreeNode Compare(string name, object[] actual, object[] values)
