@@ -44,6 +44,7 @@ namespace Now.Business
 		#endregion
 
 		private readonly Dictionary<string, CsvData[]> _csvDatas;
+		private readonly object _startLock = new object();
 
 		private readonly ConcurrentDictionary<string, HighChart2DSeries<DateTime, decimal>> _revenueAccumSeries = new ConcurrentDictionary<string, HighChart2DSeries<DateTime, decimal>>();
 		private readonly ConcurrentDictionary<string, HighChart2DSeries<DateTime, decimal>> _revenueHourlySeries = new ConcurrentDictionary<string, HighChart2DSeries<DateTime, decimal>>();
@@ -261,13 +262,17 @@ namespace Now.Business
 		
 		public FlashFrenzyBoard GetStaticRevenue(string name, DateTime startDate)
 		{
-			StartNewFlashFrenzy(name, startDate);
-			return new FlashFrenzyBoard
-				{
-					RA = _revenueAccumSeries.Select(r=>r.Value).OrderBy(v=>v.Name).ToArray(),
-					RH = _revenueHourlySeries.Select(r => r.Value).OrderBy(v => v.Name).ToArray(),
-					UA = _newUsersAccumSeries.Select(r => r.Value).OrderBy(v => v.Name).ToArray(),
-				};
+			// One request at a time builds the series and reads them, so no two fill them at once.
+			lock (_startLock)
+			{
+				StartNewFlashFrenzy(name, startDate);
+				return new FlashFrenzyBoard
+					{
+						RA = _revenueAccumSeries.Select(r=>r.Value).OrderBy(v=>v.Name).ToArray(),
+						RH = _revenueHourlySeries.Select(r => r.Value).OrderBy(v => v.Name).ToArray(),
+						UA = _newUsersAccumSeries.Select(r => r.Value).OrderBy(v => v.Name).ToArray(),
+					};
+			}
 		}
 
 		public FlashFrenzyBoard GetDynamicRevenue(string name, DateTime now)

@@ -122,6 +122,8 @@ namespace Now.Tests
             Assert.Equal(Values(5, 100m, 4, 7m), sales.Data);
             Assert.Equal(Values(5, 90m), Child(sales, MeasureLabels.Budget).Data);
             Assert.Equal(Values(5, 80m), Child(sales, MeasureLabels.LastYear).Data);
+            var weeks = MeasureServiceTests.MondayWeeks(() => Summary(MeasureSummaryPeriods.Period, "", new DateTime(2026, 12, 14))).Single().Data;
+            Assert.Equal(new object[] { "46", "47", "48", "49", "50", "51", "52", "53", "01", "02", "03", "04" }, weeks);
         }
 
         [Fact]

@@ -84,10 +84,12 @@ namespace Now.Tests
             Assert.Empty(group.WeekNodes[1]);
         }
 
-        [Fact]
-        public void GroupByName_TakesTheNamedGroup_AndOutsideTheCurrentMonthNeitherProratesNorProjects()
+        [Theory]
+        [InlineData(6)]
+        [InlineData(-12)]
+        public void GroupByName_TakesTheNamedGroup_AndOutsideTheCurrentMonthNeitherProratesNorProjects(int monthsAhead)
         {
-            var month = MidMonth(6);
+            var month = MidMonth(monthsAhead);
             var data = new MeasureFlashGroupsData
             {
                 Week = new List<MeasureTreeNode> { Node("Region", null, Row("North", 1m, 1m, 1m)), Node("Web Site", null, Row("site-a", 1m, 1m, 1m), Row("site-b", 1m, 1m, 1m)) },

@@ -61,7 +61,10 @@ namespace Now.Tests
                     Fact(Monday.AddDays(1), "AU", "OC", "AU", "Owned", 1, "AU", 120, 3, 150),
                     Fact(Monday.AddDays(2), "NZ", "OC", "CN", "Consigned", 2, "AU", 80, 2, 50),
                     Fact(Monday.AddDays(-6), "SG", "AS", "CN", "Owned", 1, "SG", 50, 1, 0),
-                    Fact(LastYearMonday.AddDays(2), "AU", "OC", "AU", "Owned", 1, "AU", 100, 4, 0)
+                    Fact(LastYearMonday.AddDays(2), "AU", "OC", "AU", "Owned", 1, "AU", 100, 4, 0),
+                    Fact(new DateTime(2023, 3, 6), "AU", "OC", "AU", "Owned", 1, "AU", 1, 0, 0),
+                    Fact(new DateTime(2023, 3, 12), "AU", "OC", "AU", "Owned", 1, "AU", 2, 0, 0),
+                    Fact(new DateTime(2023, 2, 28), "AU", "OC", "AU", "Owned", 1, "AU", 4, 0, 0)
                 }
             }));
             TestSettings.Set("MeasureApiUrl", file);
@@ -91,7 +94,7 @@ namespace Now.Tests
         }
 
         /// <summary>Runs under a culture whose weeks start on Monday, as the flash's week numbers need.</summary>
-        private static T MondayWeeks<T>(Func<T> call)
+        internal static T MondayWeeks<T>(Func<T> call)
         {
             var culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = new CultureInfo("en-GB");
@@ -110,9 +113,9 @@ namespace Now.Tests
             return MondayWeeks(() => MeasureServiceWorkflow.Instance.GetSummary(MeasureSummaryPeriods.Week, measures, Monday.AddDays(2), filter, MeasureBudgetTypes.NowBudget));
         }
 
-        private static List<MeasureFlashData> Flash(string measures)
+        private static List<MeasureFlashData> Flash(string measures, int year = 2019, int? week = null)
         {
-            return MondayWeeks(() => MeasureServiceWorkflow.Instance.GetFlash(2019, Week, measures, Monday.AddDays(2), new MeasureObjectFilter(), MeasureBudgetTypes.NowBudget));
+            return MondayWeeks(() => MeasureServiceWorkflow.Instance.GetFlash(year, week ?? Week, measures, Monday.AddDays(2), new MeasureObjectFilter(), MeasureBudgetTypes.NowBudget));
         }
 
         [Fact]
@@ -239,6 +242,14 @@ namespace Now.Tests
             var monthToDate = new[] { new object[] { 250m, 200m, 50m, 25m, 150m }, new object[] { 6m, 0m, 6m, 0m, 50m } };
             Assert.Equal(monthToDate, flash.Nodes[1].Data.ToArray());
             Assert.Equal(monthToDate, flash.Nodes[2].Data.ToArray());
+        }
+
+        [Fact]
+        public void Flash_WeekOfAYearFromSunday_RunsMondayThroughSunday_AndAWholeMonthKeepsItsLastDay()
+        {
+            // 1 January 2023 is a Sunday: week 10 is 6 to 12 March, week 9 runs 27 February to 5 March.
+            Assert.Equal(3m, Flash("", 2023, 10).Single().Nodes[0].Data[0][0]);
+            Assert.Equal(4m, Flash("", 2023, 9).Single().Nodes[1].Data[0][0]);
         }
 
         [Fact]

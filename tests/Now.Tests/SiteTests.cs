@@ -116,11 +116,13 @@ namespace Now.Tests
         }
 
         [Fact]
-        public void ClientIpIsTheLastForwardedAddressElseTheRemoteAddress()
+        public void ClientIpIsTheRemoteAddress_NotAForwardedOrFromHeaderTheClientSends()
         {
-            var headers = new WebHeaderCollection { { "X-Forwarded-For", "10.1.2.3, 10.9.8.7" } };
+            var forwarded = new WebHeaderCollection { { "X-Forwarded-For", "10.1.2.3, 10.9.8.7" } };
+            var from = new WebHeaderCollection { { "From", "someone@example.com" } };
 
-            Assert.Equal("10.9.8.7", (string)_site.GetJson("api/check/ip", headers));
+            Assert.Equal("127.0.0.1", (string)_site.GetJson("api/check/ip", forwarded));
+            Assert.Equal("127.0.0.1", (string)_site.GetJson("api/check/ip", from));
             Assert.Equal("127.0.0.1", (string)_site.GetJson("api/check/ip"));
         }
 

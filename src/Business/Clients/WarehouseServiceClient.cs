@@ -21,9 +21,20 @@ namespace Now.Business.Clients
 
         public GetUserPermissionsResult GetUserPermissions(GetUserPermissionsParameters parameters)
         {
-            // Each call builds a new SOAP client from the endpoint configuration, so no channel is
-            // kept between calls.
-            return CreateService().GetUserPermissions(parameters);
+            // Each call builds a new SOAP client from the endpoint configuration and closes it, or
+            // aborts it on a failure, so no channel is kept between calls.
+            var service = CreateService();
+            try
+            {
+                var result = service.GetUserPermissions(parameters);
+                service.Close();
+                return result;
+            }
+            catch
+            {
+                service.Abort();
+                throw;
+            }
         }
     }
 }

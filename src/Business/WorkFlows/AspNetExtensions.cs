@@ -24,10 +24,12 @@ namespace Now.Business.WorkFlows
 
         /// <summary>
         /// Order is the lookup priority: the first server variable with a non-blank value wins, and
-        /// REMOTE_ADDR comes after several forwarding headers.
+        /// REMOTE_ADDR, the socket address, comes first: the forwarding headers, which a client can
+        /// set itself, are read only when it is blank.
         /// </summary>
         private static readonly HeaderItem[] HeaderItems = new[]
             {
+                new HeaderItem("REMOTE_ADDR", false),
                 new HeaderItem("HTTP_X_COMING_FROM", false),
                 new HeaderItem("HTTP_X_FORWARDED_FOR", true),
                 new HeaderItem("HTTP_X_FORWARDED", false),
@@ -35,11 +37,8 @@ namespace Now.Business.WorkFlows
                 new HeaderItem("HTTP_COMING_FROM", false),
                 new HeaderItem("HTTP_FORWARDED_FOR", true),
                 new HeaderItem("HTTP_FORWARDED", true),
-                new HeaderItem("HTTP_FROM", false),
-                new HeaderItem("HTTP_PROXY_CONNECTION", false),
                 new HeaderItem("CLIENT_IP", false),
                 new HeaderItem("FORWARDED", false),
-                new HeaderItem("REMOTE_ADDR", false),
                 new HeaderItem("HTTP_CLIENT_IP", false),
                 new HeaderItem("X-Forwarded-For", true),
                 new HeaderItem("X_FORWARDED_FOR", true),

@@ -103,34 +103,34 @@ namespace Now.Business.WorkFlows
             });
 
             var forceUpdate = false;
-            // Freshness compares one clock field, not elapsed time: Day refreshes when the minute
-            // changes, so 10:05 against a 09:05 entry counts as fresh. Week compares hours and
-            // Month compares months, under the same rule.
+            // An entry is fresh while the clock stays in the minute it was cached in, for Day; a
+            // 09:05 entry is stale at 10:05. Week does the same with hours and Month with months.
+            var age = now - cachedValue.CachedDate;
             switch (periodType)
             {
                 case PeriodTypes.Day:
-                    forceUpdate = now.Minute != cachedValue.CachedDate.Minute;
+                    forceUpdate = now.Minute != cachedValue.CachedDate.Minute || age >= TimeSpan.FromMinutes(1);
                     break;
                 case PeriodTypes.Week:
-                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour;
+                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour || age >= TimeSpan.FromHours(1);
                     break;
                 case PeriodTypes.BiWeek:
-                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour;
+                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour || age >= TimeSpan.FromHours(1);
                     break;
                 case PeriodTypes.Month:
-                    forceUpdate = now.Month != cachedValue.CachedDate.Month;
+                    forceUpdate = now.Month != cachedValue.CachedDate.Month || now.Year != cachedValue.CachedDate.Year;
                     break;
                 case PeriodTypes.All:
                     forceUpdate = now.Year != cachedValue.CachedDate.Year;
                     break;
                 case PeriodTypes.Custom:
-                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour;
+                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour || age >= TimeSpan.FromHours(1);
                     break;
                 case PeriodTypes.Range:
-                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour;
+                    forceUpdate = now.Hour != cachedValue.CachedDate.Hour || age >= TimeSpan.FromHours(1);
                     break;
                 case PeriodTypes.Hour:
-                    forceUpdate = now.Minute != cachedValue.CachedDate.Minute;
+                    forceUpdate = now.Minute != cachedValue.CachedDate.Minute || age >= TimeSpan.FromMinutes(1);
                     break;
                 default:
                     // Any period type not listed here throws, so a new PeriodTypes value must be

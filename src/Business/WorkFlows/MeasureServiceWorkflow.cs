@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Web;
 using DraririxKernel;
 using DraririxKernel.Date;
@@ -25,9 +26,10 @@ namespace Now.Business.WorkFlows
 
         /// <summary>
         /// The instance is built on first use. Building it calls the service for measure
-        /// descriptions and filters, which are then cached for the life of the process.
+        /// descriptions and filters, which are then cached for the life of the process. A build that
+        /// fails is not kept: the next use tries again.
         /// </summary>
-        private static readonly Lazy<MeasureServiceWorkflow> _instance = new Lazy<MeasureServiceWorkflow>(GetInstance);
+        private static readonly Lazy<MeasureServiceWorkflow> _instance = new Lazy<MeasureServiceWorkflow>(GetInstance, LazyThreadSafetyMode.PublicationOnly);
 
         public static MeasureServiceWorkflow Instance
         {
@@ -353,13 +355,13 @@ namespace Now.Business.WorkFlows
             // If the week lies inside one month, month-to-date runs from the 1st to the week's
             // last day. If the week crosses into the next month, the whole starting month is used.
             // Example: Mon 28 Jan to Sun 3 Feb gives 1 to 31 Jan.
-            var myDaysInMonth = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
+            var myDaysInMonth = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day - 1 : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
             List<Period> myCurrentPeriods = new List<Period>()
                 {
                     new Period()
                         {
                             From = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1), 
-                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, myDaysInMonth)
+                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1).AddDays(myDaysInMonth)
                         }
                 };
 
@@ -367,13 +369,13 @@ namespace Now.Business.WorkFlows
             period = lastYearPeriods.First();
             // The same month-to-date rule is applied to last year's week, so both month-to-date
             // periods are built the same way.
-            var myDaysInLastMonth = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
+            var myDaysInLastMonth = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day - 1 : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
             List<Period> myLastYearMonthPeriods = new List<Period>()
                 {
                     new Period()
                         {
                             From = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1), 
-                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, myDaysInLastMonth)
+                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1).AddDays(myDaysInLastMonth)
                         }
                 };
 
@@ -505,7 +507,7 @@ namespace Now.Business.WorkFlows
             var period = new Period()
             {
                 From = YearWeekDayToDateTime(year, week,DayOfWeek.Monday),
-                To = YearWeekDayToDateTime(year, week,DayOfWeek.Sunday),
+                To = YearWeekDayToDateTime(year, week,DayOfWeek.Sunday).AddDays(1),
             };
             return new List<Period>
                 {
@@ -679,9 +681,7 @@ namespace Now.Business.WorkFlows
             // Rows are ordered by their value at currentIndex, largest first.
             nodes.Sort(delegate(MeasureTreeNode node, MeasureTreeNode treeNode)
                 {
-                    return Convert.ToDecimal(((object[])node.Data)[currentIndex]) > Convert.ToDecimal(((object[])treeNode.Data)[currentIndex])
-                               ? -1
-                               : 1;
+                    return Convert.ToDecimal(((object[])treeNode.Data)[currentIndex]).CompareTo(Convert.ToDecimal(((object[])node.Data)[currentIndex]));
                 });
 
             return nodes;
@@ -987,9 +987,10 @@ namespace Now.Business.WorkFlows
             // Sunday counts as 7, so Sunday ends the week that starts on Monday instead of coming
             // before it.
             int weekDay = day != DayOfWeek.Sunday ? (int)day : 7;
-            // This moves 1 January to the first day of its week as set by the current culture. The
-            // result may fall in the previous year.
+            // This moves 1 January back to the first day of its week as set by the current culture.
+            // The result may fall in the previous year.
             int daysToAdd = (int)DateTimeFormatInfo.CurrentInfo.FirstDayOfWeek - (int)firstOfYear.DayOfWeek;
+            if (daysToAdd > 0) daysToAdd -= 7;
             DateTime result = firstOfYear.AddDays(daysToAdd);
             int calendarWeek = DateTimeFormatInfo.CurrentInfo.Calendar.GetWeekOfYear(firstOfYear,
                                                                                     DateTimeFormatInfo.CurrentInfo.

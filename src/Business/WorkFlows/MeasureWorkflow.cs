@@ -351,14 +351,11 @@ namespace Now.Business.WorkFlows
                 case MeasureSummaryPeriods.Period:
 
                     // Week-of-year numbering; the current week is always column 5.
-                    var currentWeek = currentDate.GetWeekOfYear();
                     for (var index = 0; index < array.Length; index++)
                     {
-                        var resultWeek = currentWeek + (index - 5);
-                        // A result below 1 wraps into the previous year by 53 - |w|. Current week
-                        // 2 at column 0 gives 2 - 5 = -3, which becomes 50.
-                        if (resultWeek < 1)
-                            resultWeek = 53 - Math.Abs(resultWeek);
+                        // Each column is numbered by its own date, so the weeks wrap into the
+                        // previous or the next year as the calendar does.
+                        var resultWeek = currentDate.AddDays(7 * (index - 5)).GetWeekOfYear();
 
                         array[index] = resultWeek.ToString("00");
                     }

@@ -29,8 +29,7 @@ namespace Now.Entities.Measure
 
             _dayNumber = dateTime.Day;
             _monthDays = DateTime.DaysInMonth(year, month);
-            // Compares only the month, so the same month in another year also counts as current.
-            _isCurrentMonth = month == dateTime.Month;
+            _isCurrentMonth = month == dateTime.Month && datetimeWeek.StrictFrom.Year == dateTime.Year;
             _monthHours = _monthDays*24;
             // Hours elapsed before the current hour of today. For example, day 11 at 14:00 gives
             // 10*24 + 14 = 254. With a 30-day month (720 hours), that is 254/720 of the month.
@@ -79,7 +78,7 @@ namespace Now.Entities.Measure
 
         public List<object[]> RrNodes
         {
-            get { return rrNodes ?? (rrNodes = Mtd.Nodes.Select(GetRrMeasureData).ToList()); }
+            get { return rrNodes ?? (rrNodes = Rr.Nodes.Select(GetRrMeasureData).ToList()); }
         }
         #endregion
 
@@ -212,7 +211,7 @@ namespace Now.Entities.Measure
 
                 if (_isCurrentMonth)
                 {
-                    if (!measure.Name.Contains("%") && !measure.Name.Contains("Avg"))
+                    if (!measure.Name.Contains("%") && !measure.Name.Contains("Avg") && _dayHours != 0)
                         actual = Math.Round(actual/_dayHours*_monthHours, 2);
                 }
 
