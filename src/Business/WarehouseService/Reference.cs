@@ -27,8 +27,6 @@ namespace Now.Business.WarehouseService {
         
         private System.Nullable<bool> itemProcessedField;
         
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public uint CurrentStep {
@@ -150,31 +148,10 @@ namespace Now.Business.WarehouseService {
         }
         
         /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -194,8 +171,6 @@ namespace Now.Business.WarehouseService {
         private int stepField;
         
         private CurrentState dataField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
@@ -234,31 +209,10 @@ namespace Now.Business.WarehouseService {
         }
         
         /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -276,8 +230,6 @@ namespace Now.Business.WarehouseService {
         private System.Guid itemIDField;
         
         private int countField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
@@ -304,31 +256,10 @@ namespace Now.Business.WarehouseService {
         }
         
         /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -347,34 +278,11 @@ namespace Now.Business.WarehouseService {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.ellavan.com.au/")]
     public abstract class BaseObject : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
-        
         /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -752,8 +660,6 @@ namespace Now.Business.WarehouseService {
         
         private object userDataField;
         
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public int Total {
@@ -839,31 +745,10 @@ namespace Now.Business.WarehouseService {
         }
         
         /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -887,8 +772,6 @@ namespace Now.Business.WarehouseService {
         private string sortOrderField;
         
         private string filterField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=0)]
@@ -951,31 +834,10 @@ namespace Now.Business.WarehouseService {
         }
         
         /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
-                do {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChangedEventHandler2, value)));
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, propertyChangedEventHandler3, propertyChangedEventHandler2);
-                }
-                while ((propertyChangedEventHandler != propertyChangedEventHandler2));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
