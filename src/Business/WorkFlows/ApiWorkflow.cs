@@ -113,27 +113,23 @@ namespace Now.Business.WorkFlows
 
             var userPermissions = GetUserPermissionFromCookie();
             if (userPermissions != null)
-                menuGroups.AddRange(_mainMenuGroupSettings
-                                        .Where(groupSetting => !groupSetting.Hidden)
-                                        .Select(groupSetting =>
-                                                new {
-                                                    groupSetting,
-                                                    items = groupSetting
-                                                        .Items
-                                                        .Where(itemSetting =>
-                                                               !itemSetting.Hidden && userPermissions.Contains(itemSetting.Permission))
-                                                        .Select(itemSetting =>
-                                                                new MainMenuItem {
-                                                                    Label = itemSetting.Label,
-                                                                    Link =
-                                                                        itemSetting.Link
-                                                                })
+                menuGroups.AddRange(from groupSetting in _mainMenuGroupSettings
+                                    where !groupSetting.Hidden
+                                    let items = groupSetting
+                                        .Items
+                                        .Where(itemSetting =>
+                                               !itemSetting.Hidden && userPermissions.Contains(itemSetting.Permission))
+                                        .Select(itemSetting =>
+                                                new MainMenuItem {
+                                                    Label = itemSetting.Label,
+                                                    Link =
+                                                        itemSetting.Link
                                                 })
-                                        .Where(a => a.items.IsAny())
-                                        .Select(a => new MainMenuGroup {
-                                            Title = a.groupSetting.Title,
-                                            Items = a.items.ToArray()
-                                        }));
+                                    where items.IsAny()
+                                    select new MainMenuGroup {
+                                        Title = groupSetting.Title,
+                                        Items = items.ToArray()
+                                    });
             return menuGroups;
         }
 

@@ -907,13 +907,7 @@ namespace Now.Business.WorkFlows
                 };
             // Budget or last-year rows whose values are all zero are dropped. The measure row
             // itself is always kept.
-            foreach (var treeNode in node.Nodes.Select(treeNode => new
-                {
-                    treeNode,
-                    flag = ((object[])treeNode.Data).Any(o => Convert.ToDecimal(o) != new decimal(0))
-                })
-                .Where(a => a.flag)
-                .Select(a => a.treeNode))
+            foreach (var treeNode in node.Nodes.Where(child => ((object[])child.Data).Any(o => Convert.ToDecimal(o) != new decimal(0))))
             {
                 newNode.Nodes.Add(treeNode);
             }

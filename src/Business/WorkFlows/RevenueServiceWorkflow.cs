@@ -138,25 +138,25 @@ namespace Now.Business.WorkFlows
         {
             List<CountryOverall> released = new List<CountryOverall>();
             released.AddRange(
-            points.Select(point => new { point, revenue = Convert.ToDecimal(point["Revenue"]) })
-                .Select(a => new { a, revenueValue = a.revenue - Convert.ToDecimal(a.point["Cogs"]) })
-                .Select(a => new { a, items = a.a.point.FirstOrDefault(p => p.Dimension.IndexOf("TOTALPRODUCTSQTY", StringComparison.OrdinalIgnoreCase) >= 0) })
-                .Select(a => new CountryOverall
+                from point in points
+                let revenue = Convert.ToDecimal(point["Revenue"])
+                let revenueValue = revenue - Convert.ToDecimal(point["Cogs"])
+                let items = point.FirstOrDefault(p => p.Dimension.IndexOf("TOTALPRODUCTSQTY", StringComparison.OrdinalIgnoreCase) >= 0)
+                select new CountryOverall
                     {
-                        CountryID = Convert.ToString(a.a.a.point["COM"] ?? "Total"),
-                        TotalRevenueNoTax = a.a.a.revenue,
-                        RevenueGM = decimal.Round(Convert.ToDecimal(a.a.a.point["MarginPercentage"]), 2),
-                        RevenueGMValue = a.a.revenueValue,
-                        ItemsRevenueNoTax = Convert.ToDecimal(a.a.a.point["ItemsRevenue"]),
-                        ItemsCost = Convert.ToDecimal(a.a.a.point["ItemsCogs"]),
-                        ItemsGM = Decimal.Round(Convert.ToDecimal(a.a.a.point["ItemsMarginPercentage"]), 2),
-                        DeliveryChargeNoTax = Convert.ToDecimal(a.a.a.point["DeliveryRevenue"]),
-                        DeliveryCost = Convert.ToDecimal(a.a.a.point["DeliveryCogs"]),
-                        DeliveryGM = Decimal.Round(Convert.ToDecimal(a.a.a.point["DeliveryMarginPercentage"]), 2),
-                        Items = (long)Convert.ToUInt32(a.items.Value),
-                        Payments = (long)Convert.ToUInt32(a.a.a.point["Invoices"])
-                    })
-                );
+                        CountryID = Convert.ToString(point["COM"] ?? "Total"),
+                        TotalRevenueNoTax = revenue,
+                        RevenueGM = decimal.Round(Convert.ToDecimal(point["MarginPercentage"]), 2),
+                        RevenueGMValue = revenueValue,
+                        ItemsRevenueNoTax = Convert.ToDecimal(point["ItemsRevenue"]),
+                        ItemsCost = Convert.ToDecimal(point["ItemsCogs"]),
+                        ItemsGM = Decimal.Round(Convert.ToDecimal(point["ItemsMarginPercentage"]), 2),
+                        DeliveryChargeNoTax = Convert.ToDecimal(point["DeliveryRevenue"]),
+                        DeliveryCost = Convert.ToDecimal(point["DeliveryCogs"]),
+                        DeliveryGM = Decimal.Round(Convert.ToDecimal(point["DeliveryMarginPercentage"]), 2),
+                        Items = (long)Convert.ToUInt32(items.Value),
+                        Payments = (long)Convert.ToUInt32(point["Invoices"])
+                    });
             return released;
         }
 
