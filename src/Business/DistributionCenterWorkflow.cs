@@ -54,7 +54,7 @@ namespace Now.Business
             if (NowWebConfig.UseRandomNumbers(DraririxConfig.AppSettings))
                 return RandomDataHelper.GetDistributionCenterSummaryNow(locationCode);
                         
-            var today = Period.GetPeriod(period, false);
+            var selectedPeriod = Period.GetPeriod(period, false);
 
             DistributionCenterSummary result = new DistributionCenterSummary();
                         
@@ -62,7 +62,7 @@ namespace Now.Business
             try {
                 // The null type argument requests receiving figures without the "Own Buy" or
                 // "Supplier" filter used elsewhere.
-                dataReceiving = _measureDataRepository.GetReceivingData(today, null, locationCode);
+                dataReceiving = _measureDataRepository.GetReceivingData(selectedPeriod, null, locationCode);
             }
             catch { }
             // A null result, or zero or negative work hours, skips the block. This guard keeps the
@@ -80,7 +80,7 @@ namespace Now.Business
 
             PickingData dataPicking = new PickingData();
             try { 
-                dataPicking = _measureDataRepository.GetPickingData(today, locationCode); 
+                dataPicking = _measureDataRepository.GetPickingData(selectedPeriod, locationCode); 
             }
             catch { }
                         
@@ -96,7 +96,7 @@ namespace Now.Business
 
             DispatchData dataDispatch = new DispatchData();
             try {
-                dataDispatch = _measureDataRepository.GetDispatchData(today, locationCode); 
+                dataDispatch = _measureDataRepository.GetDispatchData(selectedPeriod, locationCode); 
             }
             catch { }
                         
@@ -123,13 +123,13 @@ namespace Now.Business
             if (NowWebConfig.UseRandomNumbers(DraririxConfig.AppSettings))
                 return RandomDataHelper.GetDistributionCenterReceivingSummaryNow();
 
-            var today = Period.GetPeriod(period, false);
+            var selectedPeriod = Period.GetPeriod(period, false);
 
             DistributionCenterReceivingSummary result = new DistributionCenterReceivingSummary();
 
             ReceivingData dataReceiving = new ReceivingData();
             try {
-                dataReceiving = _measureDataRepository.GetReceivingData(today, null, locationCode);
+                dataReceiving = _measureDataRepository.GetReceivingData(selectedPeriod, null, locationCode);
             }
             catch { }
 
@@ -146,7 +146,7 @@ namespace Now.Business
             try {
                 // The "Own Buy" and "Supplier" strings are passed through unchanged to the
                 // repository as the receiving type filter.
-                dataReceivingOBS = _measureDataRepository.GetReceivingData(today, "Own Buy", locationCode);
+                dataReceivingOBS = _measureDataRepository.GetReceivingData(selectedPeriod, "Own Buy", locationCode);
             }
             catch { }
             if (dataReceivingOBS != null && dataReceivingOBS.workHoursTotal > 0)
@@ -160,7 +160,7 @@ namespace Now.Business
 
             ReceivingData dataReceivingSupplier = new ReceivingData();
             try {
-                dataReceivingSupplier = _measureDataRepository.GetReceivingData(today, "Supplier", locationCode);
+                dataReceivingSupplier = _measureDataRepository.GetReceivingData(selectedPeriod, "Supplier", locationCode);
             }
             catch { }
             if (dataReceivingSupplier != null && dataReceivingSupplier.workHoursTotal > 0)

@@ -34,11 +34,11 @@ namespace Now.Business
 
 		#region Singleton
 
-		private static readonly Lazy<FlashFrenzyWorkflow> _instace = new Lazy<FlashFrenzyWorkflow>(() => new FlashFrenzyWorkflow());
+		private static readonly Lazy<FlashFrenzyWorkflow> _instance = new Lazy<FlashFrenzyWorkflow>(() => new FlashFrenzyWorkflow());
 
 		public static FlashFrenzyWorkflow Instance
 		{
-			get { return _instace.Value; }
+			get { return _instance.Value; }
 		}
 
 		#endregion
@@ -91,7 +91,7 @@ namespace Now.Business
 
 		public bool Started { get; private set; }
 		public string Name { get; private set; }
-		public DateTime StarDate { get; private set; }
+		public DateTime StartDate { get; private set; }
 
 		private void StartNewFlashFrenzy(string name, DateTime startDate)
 		{
@@ -159,10 +159,10 @@ namespace Now.Business
 			// past-event series stay filled, and the next call rebuilds them from scratch.
 			if (now < date)
 				return;
-			var delt = now - date;
+			var elapsed = now - date;
 			// The live part of the static board covers at most three days after the start. Later
 			// hours are not loaded here.
-			if (delt.TotalDays > 3)
+			if (elapsed.TotalDays > 3)
 				now = date.AddDays(3);
 			var period = new DraririxKernel.Date.Period { From = date, To = now };
 			// TryAdd leaves an existing series in place. A name equal to a file key such as
@@ -171,7 +171,7 @@ namespace Now.Business
 			_revenueHourlySeries.TryAdd(name, FillHourlyRevenueForPeriod(name,period));
 			_newUsersAccumSeries.TryAdd(name, FillRegistrationsForPeriod(name, period));
 			Name = name;
-			StarDate = date;
+			StartDate = date;
 			Started = true;
 		}
 
@@ -192,8 +192,8 @@ namespace Now.Business
 						// This is the whole-day difference between the row's date and the period
 						// start. Added to dt, it places the row on the same midnight-based axis as
 						// the file data.
-						var dd = revenue.Date - start.Date;
-						hourly_histo.Series.Add(new SeriesData<DateTime, decimal> { X = dt.AddDays(dd).AddHours(revenue.Time), Y = revenue.Revenue });
+						var dayOffset = revenue.Date - start.Date;
+						hourly_histo.Series.Add(new SeriesData<DateTime, decimal> { X = dt.AddDays(dayOffset).AddHours(revenue.Time), Y = revenue.Revenue });
 					}
 				}
 				catch
@@ -219,9 +219,9 @@ namespace Now.Business
 					long users = 0;
 					foreach (var registration in data.OrderBy(r => r.Date).ThenBy(r => r.Time))
 					{
-						var dd = registration.Date - start.Date;
+						var dayOffset = registration.Date - start.Date;
 						users += registration.Users;
-						registrations_histo.Series.Add(new SeriesData<DateTime, long> { X = dt.AddDays(dd).AddHours(registration.Time), Y = users });
+						registrations_histo.Series.Add(new SeriesData<DateTime, long> { X = dt.AddDays(dayOffset).AddHours(registration.Time), Y = users });
 
 					}
 				}
@@ -247,9 +247,9 @@ namespace Now.Business
 					decimal rev = 0;
 					foreach (var revenue in data.OrderBy(r => r.Date).ThenBy(r => r.Time))
 					{
-						var dd = revenue.Date - start.Date;
+						var dayOffset = revenue.Date - start.Date;
 						rev += revenue.Revenue;
-						revenue_histo.Series.Add(new SeriesData<DateTime, decimal> { X = dt.AddDays(dd).AddHours(revenue.Time), Y = rev });
+						revenue_histo.Series.Add(new SeriesData<DateTime, decimal> { X = dt.AddDays(dayOffset).AddHours(revenue.Time), Y = rev });
 
 					}
 				}
@@ -288,18 +288,18 @@ namespace Now.Business
 
 		private HighChart2DSeries<DateTime, decimal> GetOrUpdateHourlyRevenue(string name, DateTime now)
 		{
-			// Unlike the static board, this period runs from StarDate to the given time with no
+			// Unlike the static board, this period runs from StartDate to the given time with no
 			// three-day limit.
-			return FillHourlyRevenueForPeriod(name, new DraririxKernel.Date.Period { From = StarDate, To = now });
+			return FillHourlyRevenueForPeriod(name, new DraririxKernel.Date.Period { From = StartDate, To = now });
 		}
 		private HighChart2DSeries<DateTime,long> GetOrUpdateAccUsers(string name, DateTime now)
 		{
-			return FillRegistrationsForPeriod(name, new DraririxKernel.Date.Period { From = StarDate, To = now });
+			return FillRegistrationsForPeriod(name, new DraririxKernel.Date.Period { From = StartDate, To = now });
 		}
 
 		private HighChart2DSeries<DateTime, decimal> GetOrUpdateAccRevenue(string name, DateTime now)
 		{
-			return FillRevenueForPeriod(name, new DraririxKernel.Date.Period { From = StarDate, To = now });
+			return FillRevenueForPeriod(name, new DraririxKernel.Date.Period { From = StartDate, To = now });
 		}
 	}
 }

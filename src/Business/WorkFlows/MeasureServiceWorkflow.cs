@@ -137,7 +137,7 @@ namespace Now.Business.WorkFlows
             // Names are formatted from the local periods.
             var periods = localPeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
 
-            var periodsLastTwelveMonths =
+            var lastYearPeriods =
                 localPeriods.Select(p => GetLastYearPeriod(measurePeriod, p)).Select(
                     p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
 
@@ -155,8 +155,8 @@ namespace Now.Business.WorkFlows
             // two-part value selects a single measure.
             var filters = measures.SafeSplit('|');
             var result = filters.IsAny()
-                             ? GetSummaryMeasure(measurePeriod, periods, periodsLastTwelveMonths, periodNames, coordinates, filters.Count() == 2 ? filters[1] : null, currentIndex, budgetType)
-                             : GetSummaryGlobal(measurePeriod, periods, periodsLastTwelveMonths, periodNames, coordinates, budgetType);
+                             ? GetSummaryMeasure(measurePeriod, periods, lastYearPeriods, periodNames, coordinates, filters.Count() == 2 ? filters[1] : null, currentIndex, budgetType)
+                             : GetSummaryGlobal(measurePeriod, periods, lastYearPeriods, periodNames, coordinates, budgetType);
 
             return result;
         }
@@ -332,20 +332,20 @@ namespace Now.Business.WorkFlows
         private List<MeasureTreeNode> GetFlashWeekData(List<Period> currentPeriods, List<Period> lastYearPeriods, DateTime currentDate, MeasureObjectFilter objFilter, MeasureBudgetTypes budgetType, string measure = null)
         {
             var periods = currentPeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
-            var lastTwelveMonths = lastYearPeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
+            var universalLastYearPeriods = lastYearPeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
 
             var coordinates = GetCoordinates(objFilter, _measureFilters);
 
             var periodNames = GetPeriodNames(MeasurePeriod.Week, currentPeriods);
             if (measure.IsNullOrTrimEmpty())
-                return GetSummaryGlobal(MeasurePeriod.Week, periods, lastTwelveMonths, periodNames, coordinates, budgetType);
+                return GetSummaryGlobal(MeasurePeriod.Week, periods, universalLastYearPeriods, periodNames, coordinates, budgetType);
 
             var formatter = GetFormatter(MeasurePeriod.Week);
             var currentPeriod = (string)formatter(currentDate);
             var periodNameCasted = periodNames.Cast<string>().ToList();
             var currentIndex = periodNameCasted.IndexOf(currentPeriod);
             currentIndex = currentIndex <= 0 ? 0 : currentIndex - 1;
-            return GetSummaryMeasure(MeasurePeriod.Week, periods, lastTwelveMonths, periodNames, coordinates, measure, currentIndex, budgetType);
+            return GetSummaryMeasure(MeasurePeriod.Week, periods, universalLastYearPeriods, periodNames, coordinates, measure, currentIndex, budgetType);
         }
 
         private List<MeasureTreeNode> GetFlashMonthData(List<Period> currentPeriods, List<Period> lastYearPeriods, DateTime currentDate, MeasureObjectFilter objFilter, MeasureBudgetTypes budgetType, string measure = null)
@@ -355,13 +355,13 @@ namespace Now.Business.WorkFlows
             // If the week lies inside one month, month-to-date runs from the 1st to the week's
             // last day. If the week crosses into the next month, the whole starting month is used.
             // Example: Mon 28 Jan to Sun 3 Feb gives 1 to 31 Jan.
-            var myDaysInMonth = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day - 1 : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
-            List<Period> myCurrentPeriods = new List<Period>()
+            var monthToDateDays = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day - 1 : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
+            List<Period> monthToDatePeriods = new List<Period>()
                 {
                     new Period()
                         {
                             From = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1), 
-                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1).AddDays(myDaysInMonth)
+                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1).AddDays(monthToDateDays)
                         }
                 };
 
@@ -369,31 +369,31 @@ namespace Now.Business.WorkFlows
             period = lastYearPeriods.First();
             // The same month-to-date rule is applied to last year's week, so both month-to-date
             // periods are built the same way.
-            var myDaysInLastMonth = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day - 1 : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
-            List<Period> myLastYearMonthPeriods = new List<Period>()
+            var lastYearMonthToDateDays = period.StrictFrom.Month == period.StrictTo.Month ? period.StrictTo.Day - 1 : DateTime.DaysInMonth(period.StrictFrom.Year, period.StrictFrom.Month);
+            List<Period> lastYearMonthToDatePeriods = new List<Period>()
                 {
                     new Period()
                         {
                             From = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1), 
-                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1).AddDays(myDaysInLastMonth)
+                            To = new DateTime(period.StrictFrom.Year, period.StrictFrom.Month, 1).AddDays(lastYearMonthToDateDays)
                         }
                 };
 
-            var periods = myCurrentPeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
-            var lastTwelveMonths = myLastYearMonthPeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
+            var periods = monthToDatePeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
+            var universalLastYearPeriods = lastYearMonthToDatePeriods.Select(p => p.ToUniversalTime(TimeZoneHelper.Default)).ToList();
 
             var coordinates = GetCoordinates(objFilter, _measureFilters);
 
-            var periodNames = GetPeriodNames(MeasurePeriod.Month, myCurrentPeriods);
+            var periodNames = GetPeriodNames(MeasurePeriod.Month, monthToDatePeriods);
             if (measure.IsNullOrTrimEmpty())
-                return GetSummaryGlobal(MeasurePeriod.Month, periods, lastTwelveMonths, periodNames, coordinates, budgetType);
+                return GetSummaryGlobal(MeasurePeriod.Month, periods, universalLastYearPeriods, periodNames, coordinates, budgetType);
 
             var formatter = GetFormatter(MeasurePeriod.Month);
             var currentPeriod = (string)formatter(currentDate);
             var periodNameCasted = periodNames.Cast<string>().ToList();
             var currentIndex = periodNameCasted.IndexOf(currentPeriod);
             currentIndex = currentIndex <= 0 ? 0 : currentIndex - 1;
-            return GetSummaryMeasure(MeasurePeriod.Month, periods, lastTwelveMonths, periodNames, coordinates, measure, currentIndex, budgetType);
+            return GetSummaryMeasure(MeasurePeriod.Month, periods, universalLastYearPeriods, periodNames, coordinates, measure, currentIndex, budgetType);
         }
 
         private MeasureFlashData GetFlashData(MeasureSummaryGrouppingTypes groupping, string mainTitle, int week, int year, MeasureFlashGroupsData data)
@@ -435,18 +435,18 @@ namespace Now.Business.WorkFlows
             {
                 case MeasurePeriod.Week:
 
-                    var myStart = period.StrictFrom.AddYears(-1);
-                    var currentYearMonday = GetMonday(myStart);
+                    var lastYearStart = period.StrictFrom.AddYears(-1);
+                    var lastYearMonday = GetMonday(lastYearStart);
                     // The date moves back one year and snaps to its Monday, then shifts by whole
                     // weeks until its week number matches this year's. Comparisons are made week
                     // number to week number, not calendar date to calendar date.
-                    myStart = currentYearMonday.AddDays(7 * (CultureHelper.GetWeekOfYear(period.StrictFrom) - CultureHelper.GetWeekOfYear(currentYearMonday)));
+                    lastYearStart = lastYearMonday.AddDays(7 * (CultureHelper.GetWeekOfYear(period.StrictFrom) - CultureHelper.GetWeekOfYear(lastYearMonday)));
 
                     // year-on-year query for same previous year's week #
                     return new Period
                         {
-                            From = myStart,
-                            To = myStart.AddDays(7)
+                            From = lastYearStart,
+                            To = lastYearStart.AddDays(7)
                         };
             }
 
@@ -543,11 +543,11 @@ namespace Now.Business.WorkFlows
                     // Months run on a July-to-June year. A March date starts from July of the
                     // previous year, an August date from July of the same year. The 12 periods
                     // always cover July through June.
-                    DateTime start2 = today.Month >= 7 ? new DateTime(today.Year, 07, 01) : new DateTime(today.Year - 1, 07, 01);
+                    DateTime fiscalYearStart = today.Month >= 7 ? new DateTime(today.Year, 07, 01) : new DateTime(today.Year - 1, 07, 01);
                     return i => new Period
                         {
-                            From = start2.AddMonths(i),
-                            To = start2.AddMonths(i + 1)
+                            From = fiscalYearStart.AddMonths(i),
+                            To = fiscalYearStart.AddMonths(i + 1)
                         };
                 default:
                     throw new NotSupportedException();

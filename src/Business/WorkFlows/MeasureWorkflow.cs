@@ -363,12 +363,12 @@ namespace Now.Business.WorkFlows
                 case MeasureSummaryPeriods.Month:
                     // The fiscal year is taken to start on 1 July: from July on it starts this
                     // July, otherwise the previous July. Column 0 is July and column 11 is June.
-                    var antInitMonthDate = currentDate.Month >= 7
+                    var fiscalYearStart = currentDate.Month >= 7
                         ? new DateTime(currentDate.Year, 7, 1)
                         : new DateTime(currentDate.Year - 1, 7, 1);
                     for (var index = 0; index < array.Length; index++)
                     {
-                        var date = antInitMonthDate.AddMonths(index);
+                        var date = fiscalYearStart.AddMonths(index);
                         array[index] = CultureHelper.MonthName(date, true);
                     }
                     break;

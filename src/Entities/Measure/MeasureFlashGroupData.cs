@@ -13,7 +13,7 @@ namespace Now.Entities.Measure
         private readonly int _dayNumber;
         private readonly int _monthDays;
         private readonly int _monthHours;
-        private readonly int _dayHours;
+        private readonly int _monthHoursElapsed;
         private readonly bool _isCurrentMonth;
         private List<object[]> weekNodes;
         private List<object[]> weekNodesNormalize;
@@ -23,17 +23,17 @@ namespace Now.Entities.Measure
 
         private MeasureFlashGroupData(int week, int year)
         {
-            var datetimeWeek = CultureHelper.GetWeekPeriod(year, week);
-            var month = datetimeWeek.StrictFrom.Month;
-            var dateTime = DateTime.Now;
+            var weekPeriod = CultureHelper.GetWeekPeriod(year, week);
+            var month = weekPeriod.StrictFrom.Month;
+            var now = DateTime.Now;
 
-            _dayNumber = dateTime.Day;
+            _dayNumber = now.Day;
             _monthDays = DateTime.DaysInMonth(year, month);
-            _isCurrentMonth = month == dateTime.Month && datetimeWeek.StrictFrom.Year == dateTime.Year;
+            _isCurrentMonth = month == now.Month && weekPeriod.StrictFrom.Year == now.Year;
             _monthHours = _monthDays*24;
             // Hours elapsed before the current hour of today. For example, day 11 at 14:00 gives
             // 10*24 + 14 = 254. With a 30-day month (720 hours), that is 254/720 of the month.
-            _dayHours = ((_dayNumber - 1)*24) + dateTime.Hour;
+            _monthHoursElapsed = ((_dayNumber - 1)*24) + now.Hour;
         }
 
         public MeasureFlashGroupData(IEnumerable<MeasureDescription> filters, int week, int year, MeasureFlashGroupsData data) : this(week, year)
@@ -105,14 +105,14 @@ namespace Now.Entities.Measure
             // a plain "Last Year" would not match.
             var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == "Last\u00A0Year");
             var actual = Convert.ToDecimal(((object[])(measure.Data)).FirstOrDefault());
-            var bv = 0.00M;
-            var lastYearValue = 0.00M;
+            var budgetValue = 0.00M;
+            var diffLastYearPercent = 0.00M;
             var diffBudget = 0.00M;
-            var diffLastYear = 0.00M;
+            var diffBudgetPercent = 0.00M;
 
             if (budget != null)
             {
-                bv = Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault());
+                budgetValue = Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault());
                 var diffBudgetNode = budget.Nodes.FirstOrDefault(n => n.Name == "Diff\u00A0$");
                 if (diffBudgetNode != null)
                 {
@@ -121,23 +121,23 @@ namespace Now.Entities.Measure
                 var diffBudgetNodePercent = budget.Nodes.FirstOrDefault(n => n.Name == "Diff\u00A0%");
                 if (diffBudgetNodePercent != null)
                 {
-                    diffLastYear = Convert.ToDecimal(((object[])(diffBudgetNodePercent.Data)).FirstOrDefault());
+                    diffBudgetPercent = Convert.ToDecimal(((object[])(diffBudgetNodePercent.Data)).FirstOrDefault());
                 }
             }
             if (lastYear != null)
             {
                 var diffLastYearNode = lastYear.Nodes.FirstOrDefault(n => n.Name == "Diff\u00A0%");
-                if (diffLastYearNode != null) lastYearValue = Convert.ToDecimal(((object[])(diffLastYearNode.Data)).FirstOrDefault());
+                if (diffLastYearNode != null) diffLastYearPercent = Convert.ToDecimal(((object[])(diffLastYearNode.Data)).FirstOrDefault());
             }
             // Column order is actual, budget, budget difference, budget percent, last-year
             // percent. The MTD and run-rate rows use the same order.
             result = new object[]
             {
                 Math.Round(actual, 2),
-                Math.Round(bv, 2),
+                Math.Round(budgetValue, 2),
                 Math.Round(diffBudget, 2),
-                Math.Round(diffLastYear, 2),
-                Math.Round(lastYearValue, 2)
+                Math.Round(diffBudgetPercent, 2),
+                Math.Round(diffLastYearPercent, 2)
             };
 
             }
@@ -159,7 +159,7 @@ namespace Now.Entities.Measure
                 var budget = measure.Nodes.FirstOrDefault(n => n.Name == "Budget");
                 var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == "Last\u00A0Year");
                 var actual = Convert.ToDecimal(((object[])(measure.Data)).FirstOrDefault());
-                var bv = (budget != null) ? Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault()) : 0.00M;
+                var budgetValue = (budget != null) ? Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault()) : 0.00M;
                 var lastYearValue = (lastYear != null) ? Convert.ToDecimal(((object[])(lastYear.Data)).FirstOrDefault()) : 0.00M;
 
 
@@ -170,23 +170,23 @@ namespace Now.Entities.Measure
                         // Prorates the full-month budget and last year to the hours elapsed so
                         // far. For example, a budget of 7200 becomes 7200/720*254 = 2540, which is
                         // comparable with a partial-month actual.
-                        bv = (bv/_monthHours)*_dayHours;
-                        lastYearValue = (lastYearValue/_monthHours)*_dayHours;
+                        budgetValue = (budgetValue/_monthHours)*_monthHoursElapsed;
+                        lastYearValue = (lastYearValue/_monthHours)*_monthHoursElapsed;
                     }
                 }
 
-                var diffBudget = actual - bv;
+                var diffBudget = actual - budgetValue;
                 // Percentage above or below budget. A zero budget gives 0 instead of a division by
                 // zero.
-                var diffLastYear = (bv != 0) ? ((actual/bv) - decimal.One)*100 : 0.00M;
+                var diffBudgetPercent = (budgetValue != 0) ? ((actual/budgetValue) - decimal.One)*100 : 0.00M;
                 // Percentage above or below last year. A zero value gives 0.
                 var diffLastYearPercent = (lastYearValue != 0) ? ((actual/lastYearValue) - decimal.One)*100 : 0.00M;
                 result = new object[]
                 {
                     Math.Round(actual, 2),
-                    Math.Round(bv, 2),
+                    Math.Round(budgetValue, 2),
                     Math.Round(diffBudget, 2),
-                    Math.Round(diffLastYear, 2),
+                    Math.Round(diffBudgetPercent, 2),
                     Math.Round(diffLastYearPercent, 2)
                 };
             }
@@ -205,25 +205,25 @@ namespace Now.Entities.Measure
                 var budget = measure.Nodes.FirstOrDefault(n => n.Name == "Budget");
                 var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == "Last\u00A0Year");
                 var actual = Convert.ToDecimal(((object[])(measure.Data)).FirstOrDefault());
-                var bv = (budget != null) ? Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault()) : 0.00M;
+                var budgetValue = (budget != null) ? Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault()) : 0.00M;
                 var lastYearValue = (lastYear != null) ? Convert.ToDecimal(((object[])(lastYear.Data)).FirstOrDefault()) : 0.00M;
 
 
                 if (_isCurrentMonth)
                 {
-                    if (!measure.Name.Contains("%") && !measure.Name.Contains("Avg") && _dayHours != 0)
-                        actual = Math.Round(actual/_dayHours*_monthHours, 2);
+                    if (!measure.Name.Contains("%") && !measure.Name.Contains("Avg") && _monthHoursElapsed != 0)
+                        actual = Math.Round(actual/_monthHoursElapsed*_monthHours, 2);
                 }
 
-                var diffBudget = actual - bv;
-                var diffLastYear = (bv != 0) ? ((actual/bv) - decimal.One)*100 : 0.00M;
+                var diffBudget = actual - budgetValue;
+                var diffBudgetPercent = (budgetValue != 0) ? ((actual/budgetValue) - decimal.One)*100 : 0.00M;
                 var diffLastYearPercent = (lastYearValue != 0) ? ((actual/lastYearValue) - decimal.One)*100 : 0.00M;
                 result = new object[]
                 {
                     Math.Round(actual, 2),
-                    Math.Round(bv, 2),
+                    Math.Round(budgetValue, 2),
                     Math.Round(diffBudget, 2),
-                    Math.Round(diffLastYear, 2),
+                    Math.Round(diffBudgetPercent, 2),
                     Math.Round(diffLastYearPercent, 2)
                 };
             }

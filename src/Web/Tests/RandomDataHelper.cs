@@ -16,22 +16,22 @@ namespace Now.Web.Tests
             // A new Random per call is time-seeded, so two calls in quick succession can produce
             // the same sequence.
             Random r = new Random();
-            int timerCantidad = 1;
+            int divisor = 1;
             // Any non-empty location code halves every quantity, e.g. a draw of 999 becomes 499
             // after integer division.
             if (!string.IsNullOrEmpty(locationCode))
-                timerCantidad = 2;
+                divisor = 2;
 
             // Next's upper bound is exclusive, so draws fall in 500..999 and the total draws in
             // 5000..9990 before the divisor.
-            summ.PickedQty = r.Next(500, 1000)/timerCantidad;
-            summ.PickedQtyTotal = r.Next(500, 1000)*10/timerCantidad;
+            summ.PickedQty = r.Next(500, 1000)/divisor;
+            summ.PickedQtyTotal = r.Next(500, 1000)*10/divisor;
 
-            summ.ReceivedQty = r.Next(500, 1000) / timerCantidad;
-            summ.ReceivedQtyTotal = r.Next(500, 1000) * 10 / timerCantidad;
+            summ.ReceivedQty = r.Next(500, 1000) / divisor;
+            summ.ReceivedQtyTotal = r.Next(500, 1000) * 10 / divisor;
 
-            summ.ConsignmentsDispatchedQty = r.Next(500, 1000) / timerCantidad;
-            summ.ConsignmentsDispatchedQtyTotal = r.Next(500, 1000) * 10 / timerCantidad;
+            summ.ConsignmentsDispatchedQty = r.Next(500, 1000) / divisor;
+            summ.ConsignmentsDispatchedQtyTotal = r.Next(500, 1000) * 10 / divisor;
 
             summ.DispatchStaffQtyUsed = 10;
             summ.PickingStaffQtyUsed = 10;
