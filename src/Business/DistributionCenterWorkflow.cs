@@ -75,7 +75,7 @@ namespace Now.Business
 
                 result.ReceivedQtyTotal = dataReceiving.receivedQtyTotal;
                 // The quantity shown for the period over its work hours: 480 over 8 gives 60.
-                result.ReceivingQtyPerHour = (decimal)((period == PeriodTypes.Today ? dataReceiving.receivedQty : dataReceiving.receivedQtyTotal) / dataReceiving.workHoursTotal);
+                result.ReceivingQtyPerHour = (period == PeriodTypes.Today ? dataReceiving.receivedQty : dataReceiving.receivedQtyTotal) / dataReceiving.workHoursTotal;
             }
 
             PickingData dataPicking = new PickingData();
@@ -91,7 +91,7 @@ namespace Now.Business
                 result.PickedQty = period == PeriodTypes.Today ? dataPicking.pickedQty : dataPicking.pickedQtyTotal;                
                 
                 result.PickedQtyTotal = dataPicking.pickedQtyTotal;
-                result.PickedQtyPerHour = (decimal)((period == PeriodTypes.Today ? dataPicking.pickedQty : dataPicking.pickedQtyTotal) / dataPicking.workHoursTotal);
+                result.PickedQtyPerHour = (period == PeriodTypes.Today ? dataPicking.pickedQty : dataPicking.pickedQtyTotal) / dataPicking.workHoursTotal;
             }
 
             DispatchData dataDispatch = new DispatchData();
@@ -108,7 +108,7 @@ namespace Now.Business
                 result.DispatchStaffQtyUsed = dataDispatch.staffQtyUsedTotal;
 
                 result.ConsignmentsDispatchedQtyTotal = dataDispatch.consignmentsDispatchedQtyTotal;
-                result.ConsignmentsDispatchedQtyPerHour = (decimal)((period == PeriodTypes.Today ? dataDispatch.consignmentsDispatchedQty : dataDispatch.consignmentsDispatchedQtyTotal) / dataDispatch.workHoursTotal);
+                result.ConsignmentsDispatchedQtyPerHour = (period == PeriodTypes.Today ? dataDispatch.consignmentsDispatchedQty : dataDispatch.consignmentsDispatchedQtyTotal) / dataDispatch.workHoursTotal;
             }
 
             return result;
@@ -139,7 +139,7 @@ namespace Now.Business
                 result.ReceivingStaffQtyUsed = dataReceiving.staffQtyUsedTotal;
 
                 result.ReceivedQtyTotal = dataReceiving.receivedQtyTotal;
-                result.ReceivingQtyPerHour = (decimal)((period == PeriodTypes.Today ? dataReceiving.receivedQty : dataReceiving.receivedQtyTotal) / dataReceiving.workHoursTotal);
+                result.ReceivingQtyPerHour = (period == PeriodTypes.Today ? dataReceiving.receivedQty : dataReceiving.receivedQtyTotal) / dataReceiving.workHoursTotal;
             }
 
             ReceivingData dataReceivingOBS = new ReceivingData();
@@ -155,7 +155,7 @@ namespace Now.Business
                 result.ReceivingObStaffQtyUsed = dataReceivingOBS.staffQtyUsedTotal;
 
                 result.ReceivedObQtyTotal = dataReceivingOBS.receivedQtyTotal;
-                result.ReceivingObQtyPerHour = (decimal)((period == PeriodTypes.Today ? dataReceivingOBS.receivedQty : dataReceivingOBS.receivedQtyTotal) / dataReceivingOBS.workHoursTotal);
+                result.ReceivingObQtyPerHour = (period == PeriodTypes.Today ? dataReceivingOBS.receivedQty : dataReceivingOBS.receivedQtyTotal) / dataReceivingOBS.workHoursTotal;
             }
 
             ReceivingData dataReceivingSupplier = new ReceivingData();
@@ -169,7 +169,7 @@ namespace Now.Business
                 result.ReceivingSupplierStaffQtyUsed = dataReceivingSupplier.staffQtyUsedTotal;
 
                 result.ReceivedSupplierQtyTotal = dataReceivingSupplier.receivedQtyTotal;
-                result.ReceivingSupplierQtyPerHour = (decimal)((period == PeriodTypes.Today ? dataReceivingSupplier.receivedQty : dataReceivingSupplier.receivedQtyTotal) / dataReceivingSupplier.workHoursTotal);
+                result.ReceivingSupplierQtyPerHour = (period == PeriodTypes.Today ? dataReceivingSupplier.receivedQty : dataReceivingSupplier.receivedQtyTotal) / dataReceivingSupplier.workHoursTotal;
             }
 
             return result;

@@ -408,7 +408,7 @@ namespace Now.Business.WorkFlows
 
             return new MeasureFlashData
                 {
-                    Title = groupping == MeasureSummaryGrouppingTypes.All ? mainTitle : (groupping).GetDisplayName(),
+                    Title = groupping == MeasureSummaryGrouppingTypes.All ? mainTitle : groupping.GetDisplayName(),
                     Labels = groupData.Labels,
                     Nodes = nodes.ToArray()
                 };
@@ -810,14 +810,14 @@ namespace Now.Business.WorkFlows
             dataSource.Current = measuresArray.Any() ? 
                 _measuresClient.GetSeries(measurePeriod, from, to, measuresArray, dimensions, coordinates)
                 :
-                Enumerable.ToList(Enumerable.Repeat(new List<DataPoint>(), dimensions.Length));
+                Enumerable.Repeat(new List<DataPoint>(), dimensions.Length).ToList();
 
             string[] budgetMeasuresArray = budgetMeasures.Where(m => !string.IsNullOrWhiteSpace(m)).ToArray();
             dataSource.Budget = budgetMeasuresArray.Any()
                                     ? 
                                     _measuresClient.GetSeries(measurePeriod, from, to, budgetMeasuresArray, dimensions, coordinates)
                                     :
-                                    Enumerable.ToList(Enumerable.Repeat(new List<DataPoint>(), dimensions.Length));
+                                    Enumerable.Repeat(new List<DataPoint>(), dimensions.Length).ToList();
 
             // Last-year data uses the same measures as the current data but the last-year date
             // range.
@@ -825,7 +825,7 @@ namespace Now.Business.WorkFlows
                                         ? 
                                         _measuresClient.GetSeries(measurePeriod, lastYearFrom, lastYearTo, measuresArray, dimensions, coordinates)
                                         :
-                                        Enumerable.ToList(Enumerable.Repeat(new List<DataPoint>(), dimensions.Length));
+                                        Enumerable.Repeat(new List<DataPoint>(), dimensions.Length).ToList();
            
             return dataSource;
         }
@@ -843,7 +843,7 @@ namespace Now.Business.WorkFlows
                 var currentPoint = convertedPoints.FirstOrDefault(e => Object.Equals(e.StartTime, startTime));
                 // A period with no matching point yields 0, so every series has exactly one value
                 // per period.
-                result[i] = currentPoint == null ? (object)new Decimal(0) : currentPoint.Measure ;
+                result[i] = currentPoint == null ? new Decimal(0) : currentPoint.Measure ;
             }
             return result;
         }
@@ -921,13 +921,13 @@ namespace Now.Business.WorkFlows
                 treeNode.Nodes.Add(new MeasureTreeNode(MeasureLabels.DiffValue, String.Empty)
                     {
                         Data = ((object[])node.Data).Zip((object[])treeNode.Data,
-                                                                (a, b) => decimal.Round(Convert.ToDecimal(a) != new decimal(0) ? Convert.ToDecimal(a) - Convert.ToDecimal(b) : (Decimal)new decimal(0), 2)).Cast
+                                                                (a, b) => decimal.Round(Convert.ToDecimal(a) != new decimal(0) ? Convert.ToDecimal(a) - Convert.ToDecimal(b) : new decimal(0), 2)).Cast
                             <object>().ToArray()
                     });
                 treeNode.Nodes.Add(new MeasureTreeNode(MeasureLabels.DiffPercentage, String.Empty)
                     {
                         Data = ((object[])node.Data).Zip((object[])treeNode.Data,
-                                                                (a, b) => decimal.Round((Convert.ToDecimal(b) != new decimal(0) && Convert.ToDecimal(a) != new decimal(0) ? Convert.ToDecimal(a) / Convert.ToDecimal(b) - 1 : (Decimal)new decimal(0))*100, 2)).Cast
+                                                                (a, b) => decimal.Round((Convert.ToDecimal(b) != new decimal(0) && Convert.ToDecimal(a) != new decimal(0) ? Convert.ToDecimal(a) / Convert.ToDecimal(b) - 1 : new decimal(0))*100, 2)).Cast
                             <object>().ToArray()
                     });
             }

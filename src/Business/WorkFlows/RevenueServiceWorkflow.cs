@@ -154,8 +154,8 @@ namespace Now.Business.WorkFlows
                         DeliveryChargeNoTax = Convert.ToDecimal(point["DeliveryRevenue"]),
                         DeliveryCost = Convert.ToDecimal(point["DeliveryCogs"]),
                         DeliveryGM = Decimal.Round(Convert.ToDecimal(point["DeliveryMarginPercentage"]), 2),
-                        Items = (long)Convert.ToUInt32(items.Value),
-                        Payments = (long)Convert.ToUInt32(point["Invoices"])
+                        Items = Convert.ToUInt32(items.Value),
+                        Payments = Convert.ToUInt32(point["Invoices"])
                     });
             return released;
         }
@@ -170,7 +170,7 @@ namespace Now.Business.WorkFlows
             List<SaleOverall> released = new List<SaleOverall>();
             released.AddRange(points.Select(point => new SaleOverall
                 {
-                    SaleID = point["PID"] == null ? Guid.Empty : Guid.Parse(((object)point["PID"]).ToString()),
+                    SaleID = point["PID"] == null ? Guid.Empty : Guid.Parse(point["PID"].ToString()),
                     SaleName = Convert.ToString(point["Last(Pname)"]),
                     ItemsRevenueNoTax = Convert.ToDecimal(point["ItemsRevenue"]),
                     ItemsCost = Convert.ToDecimal(point["ItemsCogs"]),
