@@ -52,12 +52,11 @@ namespace Now.Business
 
         public IEnumerable<DispatchedOrdersForPeriod> GetDispatchedOrdersStats()
         {
-            DateTime todayDate = DateTime.Now;
             IEnumerable<DispatchedOrdersForPeriod> result = new List<DispatchedOrdersForPeriod>();
             // Any repository exception is swallowed, so callers cannot tell a failure from a day
             // with no dispatched orders.
             try {
-                result = _measureDataRepository.GetDispatchedOrdersStats(todayDate);
+                result = _measureDataRepository.GetDispatchedOrdersStats(DateTime.Now);
             }
             catch { }
             return result;

@@ -92,7 +92,7 @@ namespace Now.Business.WorkFlows
 
         public List<MeasureTreeNode> GetFilters()
         {
-            var nodes = new List<MeasureTreeNode>
+            return new List<MeasureTreeNode>
                 {
                     GetFilterNode(MeasureSummaryGrouppingTypes.Region),
                     GetFilterNode(MeasureSummaryGrouppingTypes.Site),
@@ -101,7 +101,6 @@ namespace Now.Business.WorkFlows
                     GetFilterNode(MeasureSummaryGrouppingTypes.Team),
                     GetFilterNode(MeasureSummaryGrouppingTypes.TeamCountry)
                 };
-            return nodes;
         }
 
         private MeasureTreeNode GetFilterNode(MeasureSummaryGrouppingTypes groupType)
@@ -154,11 +153,9 @@ namespace Now.Business.WorkFlows
             // Measures arrive as "Section|measureValue", the format GetFilter produces. Only a
             // two-part value selects a single measure.
             var filters = measures.SafeSplit('|');
-            var result = filters.IsAny()
+            return filters.IsAny()
                              ? GetSummaryMeasure(measurePeriod, periods, lastYearPeriods, periodNames, coordinates, filters.Count() == 2 ? filters[1] : null, currentIndex, budgetType)
                              : GetSummaryGlobal(measurePeriod, periods, lastYearPeriods, periodNames, coordinates, budgetType);
-
-            return result;
         }
 
         private List<MeasureTreeNode> GetSummaryGlobal(MeasurePeriod period, List<Period> periods, List<Period> lastYearPeriods, object[] periodNames, Coordinate[] coordinates, MeasureBudgetTypes budgetType)
@@ -211,12 +208,10 @@ namespace Now.Business.WorkFlows
                         measureDisplayName));
             }
 
-            var data = new List<MeasureTreeNode>
+            return new List<MeasureTreeNode>
             {
                 root
             };
-
-            return data;
         }
 
         private List<MeasureTreeNode> GetSummaryMeasure(MeasurePeriod period, List<Period> periods, List<Period> lastYearPeriods, object[] periodNames, Coordinate[] coordinates, string measureName, int currentIndex, MeasureBudgetTypes budgetType)
@@ -495,9 +490,7 @@ namespace Now.Business.WorkFlows
 
             for (int i = 0; i < periodsCnt; ++i)
             {
-                var p = periodBuilder(i);
-
-                periods.Add(p);
+                periods.Add(periodBuilder(i));
             }
             return periods;
         }
@@ -560,8 +553,7 @@ namespace Now.Business.WorkFlows
             // before it. Monday gives 0 and returns the same day.
             var diff = 1 - (int) today.DayOfWeek;
             if (diff > 0) diff -= 7;
-            var monday = today.AddDays(diff);
-            return monday;
+            return today.AddDays(diff);
         }
 
         private List<MeasureTreeNode> GetFlashMeasure(MeasurePeriod period, List<Period> periods, List<Period> lastYearPeriods, object[] periodNames, Coordinate[] coordinates, string measureName, IDictionary<FilterType, FilterValues> filters, int currentIndex, MeasureBudgetTypes budgetType)
@@ -789,10 +781,9 @@ namespace Now.Business.WorkFlows
         {
             // Keys are combined from all three sets, so a group appears even if it only has budget
             // or last-year data.
-            IEnumerable<object> result = current.GroupBy(dp => dp[dimension]).Select(grouping => grouping.Key).
+            return current.GroupBy(dp => dp[dimension]).Select(grouping => grouping.Key).
                 Union(budget.GroupBy(dp => dp[dimension]).Select(grouping => grouping.Key)).
                 Union(lastYear.GroupBy(dp => dp[dimension]).Select(grouping => grouping.Key)).Distinct();
-            return result;
         }
 
         private MeasureServiceDataSource LoadData(MeasurePeriod measurePeriod,
@@ -872,8 +863,6 @@ namespace Now.Business.WorkFlows
 
         private static string GetBudgetMeasure(IEnumerable<MeasureDescription> allMeasures, string measure, MeasureBudgetTypes budgetType)
         {
-            string result;
-
             string name = string.Empty;
 
             switch (budgetType)
@@ -888,13 +877,11 @@ namespace Now.Business.WorkFlows
             // The budget measure is the name prefix plus the measure, compared case-insensitively.
             // When there is no match the result is an empty string, which LoadData leaves out of
             // the request.
-            result = allMeasures.Where(
+            return allMeasures.Where(
                 m =>
                 m.Value.Equals(name + measure,
                                StringComparison.InvariantCultureIgnoreCase)).Select(
-                                   m => m.Value).FirstOrDefault();
-
-            return result ?? "";
+                                   m => m.Value).FirstOrDefault() ?? "";
         }
 
         #endregion

@@ -91,8 +91,7 @@ namespace Now.Entities.Measure
 
         private string[] GetGroupLabels(MeasureTreeNode group)
         {
-            var labels = group.Nodes.Select(n => n.Name).ToArray();
-            return labels;
+            return group.Nodes.Select(n => n.Name).ToArray();
         }
 
         private object[] GetWeekMeasureData(MeasureTreeNode measure)
