@@ -99,10 +99,10 @@ namespace Now.Entities.Measure
             object[] result;
             try
             {
-            var budget = measure.Nodes.FirstOrDefault(n => n.Name == "Budget");
+            var budget = measure.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.Budget);
             // Node names are matched with a non-breaking space (U+00A0), not an ordinary space, so
             // a plain "Last Year" would not match.
-            var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == "Last\u00A0Year");
+            var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.LastYear);
             var actual = Convert.ToDecimal(((object[])(measure.Data)).FirstOrDefault());
             var budgetValue = 0.00M;
             var diffLastYearPercent = 0.00M;
@@ -112,12 +112,12 @@ namespace Now.Entities.Measure
             if (budget != null)
             {
                 budgetValue = Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault());
-                var diffBudgetNode = budget.Nodes.FirstOrDefault(n => n.Name == "Diff\u00A0$");
+                var diffBudgetNode = budget.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.DiffValue);
                 if (diffBudgetNode != null)
                 {
                     diffBudget = Convert.ToDecimal(((object[])(diffBudgetNode.Data)).FirstOrDefault());
                 }
-                var diffBudgetNodePercent = budget.Nodes.FirstOrDefault(n => n.Name == "Diff\u00A0%");
+                var diffBudgetNodePercent = budget.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.DiffPercentage);
                 if (diffBudgetNodePercent != null)
                 {
                     diffBudgetPercent = Convert.ToDecimal(((object[])(diffBudgetNodePercent.Data)).FirstOrDefault());
@@ -125,7 +125,7 @@ namespace Now.Entities.Measure
             }
             if (lastYear != null)
             {
-                var diffLastYearNode = lastYear.Nodes.FirstOrDefault(n => n.Name == "Diff\u00A0%");
+                var diffLastYearNode = lastYear.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.DiffPercentage);
                 if (diffLastYearNode != null) diffLastYearPercent = Convert.ToDecimal(((object[])(diffLastYearNode.Data)).FirstOrDefault());
             }
             // Column order is actual, budget, budget difference, budget percent, last-year
@@ -155,8 +155,8 @@ namespace Now.Entities.Measure
             object[] result;
             try
             {
-                var budget = measure.Nodes.FirstOrDefault(n => n.Name == "Budget");
-                var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == "Last\u00A0Year");
+                var budget = measure.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.Budget);
+                var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.LastYear);
                 var actual = Convert.ToDecimal(((object[])(measure.Data)).FirstOrDefault());
                 var budgetValue = (budget != null) ? Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault()) : 0.00M;
                 var lastYearValue = (lastYear != null) ? Convert.ToDecimal(((object[])(lastYear.Data)).FirstOrDefault()) : 0.00M;
@@ -201,8 +201,8 @@ namespace Now.Entities.Measure
             object[] result;
             try
             {
-                var budget = measure.Nodes.FirstOrDefault(n => n.Name == "Budget");
-                var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == "Last\u00A0Year");
+                var budget = measure.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.Budget);
+                var lastYear = measure.Nodes.FirstOrDefault(n => n.Name == MeasureLabels.LastYear);
                 var actual = Convert.ToDecimal(((object[])(measure.Data)).FirstOrDefault());
                 var budgetValue = (budget != null) ? Convert.ToDecimal(((object[])(budget.Data)).FirstOrDefault()) : 0.00M;
                 var lastYearValue = (lastYear != null) ? Convert.ToDecimal(((object[])(lastYear.Data)).FirstOrDefault()) : 0.00M;
